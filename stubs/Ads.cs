@@ -15,16 +15,17 @@ namespace GoogleMobileAds.Api
 
     public class InterstitialAd
     {
-        readonly string adUnitId;
         bool loaded;
 
-        public InterstitialAd(string adUnitId) => this.adUnitId = adUnitId;
+        public InterstitialAd(string adUnitId)
+        {
+        }
 
         public void LoadAd(AdRequest request) => loaded = true;
 
         public bool IsLoaded() => loaded;
 
-        public void Show() => Console.WriteLine("AdMob: interstitial " + adUnitId + " shown");
+        public void Show() => Console.WriteLine("AdMob: interstitial ad shown");
     }
 }
 

@@ -45,8 +45,11 @@ namespace UnityEngine
             Levels[level]();
         }
 
-        /// <summary>Start once and then Update for each live behaviour, then coroutines, then a requested load.</summary>
-        public static void Frame()
+        /// <summary>
+        /// Start once for each live behaviour, then the host's input events, then Update, then
+        /// coroutines, then a requested load.
+        /// </summary>
+        public static void Frame(Action events = null)
         {
             List<MonoBehaviour> behaviours = Objects.SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
             foreach (MonoBehaviour b in behaviours.Where(b => !b.started))
@@ -54,6 +57,7 @@ namespace UnityEngine
                 b.started = true;
                 Call(b, "Start");
             }
+            events?.Invoke();
             foreach (MonoBehaviour b in behaviours)
                 Call(b, "Update");
             foreach (Routine r in routines.ToList())
