@@ -254,7 +254,6 @@ public class scene2 : MonoBehaviour
                 GameManager.Instance.tyre3air = true;
                 iTween.Stop(GameObject.Find("btn4tool1"));
                 GameObject.Find("btn4tool").AddComponent<Drag>();
-                moveairpump();
             }
         }
         if(GameManager.Instance.tyre3air && GameManager.Instance.tyre3aircomplete)

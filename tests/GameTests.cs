@@ -100,4 +100,16 @@ public class GameTests
         Play("click btn6", "wait 2.2", "click fuelhandle", "wait 6");
         Assert.Equal(3, Application.loadedLevel);
     }
+
+    [Fact]
+    public void PumpStaysUntilTheThirdTyreIsFull()
+    {
+        Play("load 1", "click char1", "click btn1", "wait 1.1", "drag btn1tool 0 0", "wait 1.1", "click btn2", "wait 1.1", "drag btn2tool 0 0", "wait 1.1", "click btn3", "wait 12");
+        Play("click btn4", "wait 1.1", "drag btn4tool -3 -2", "wait 6", "drag btn4tool 0 -2", "wait 7.2");
+        Assert.Equal(0, At("btn4tool").x);
+        Assert.False(On("btn5"));
+        Play("drag btn4tool 3 -2", "wait 7.2");
+        Assert.Equal(-9, At("btn4tool").x);
+        Assert.True(On("btn5"));
+    }
 }
