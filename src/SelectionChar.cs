@@ -16,7 +16,7 @@ public class SelectionChar : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        if (Input.GetKey (KeyCode.Escape)) {
+        if (Input.GetKeyDown (KeyCode.Escape)) {
             // Called before each scene change made from this screen.
             AdsHandler.Instance.InitializeAdmobInterstitial ();
 						Application.LoadLevel (Application.loadedLevel - 1);

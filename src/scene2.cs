@@ -78,8 +78,8 @@ public class scene2 : MonoBehaviour
 	void Update () 
     {
 
-        // GetKey is true on every frame the key is held, not just the first.
-        if (Input.GetKey (KeyCode.Escape)) {
+        // GetKeyDown is true only in the frame the key goes down, so one tap goes back one screen.
+        if (Input.GetKeyDown (KeyCode.Escape)) {
 						// Scene changes use build indices, so the build order must keep the
 						// previous scene directly before this one.
 						Application.LoadLevel (Application.loadedLevel - 1);

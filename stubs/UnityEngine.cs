@@ -192,6 +192,9 @@ namespace UnityEngine
         public static Vector3 mousePosition { get; internal set; }
 
         public static bool GetKey(KeyCode k) => keyFrame > 0 && key == k;
+
+        /// <summary>True only in the frame in which the key goes down.</summary>
+        public static bool GetKeyDown(KeyCode k) => keyFrame == 1 && key == k;
     }
 
     public static class Application

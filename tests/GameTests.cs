@@ -102,6 +102,15 @@ public class GameTests
     }
 
     [Fact]
+    public void OneTapOfEscapeGoesOneScreenBack()
+    {
+        Play("load 1", "click char1", "key Escape", "wait 0.5");
+        Assert.Equal(1, Application.loadedLevel);
+        Play("key Escape", "wait 0.5");
+        Assert.Equal(0, Application.loadedLevel);
+    }
+
+    [Fact]
     public void PumpStaysUntilTheThirdTyreIsFull()
     {
         Play("load 1", "click char1", "click btn1", "wait 1.1", "drag btn1tool 0 0", "wait 1.1", "click btn2", "wait 1.1", "drag btn2tool 0 0", "wait 1.1", "click btn3", "wait 12");
