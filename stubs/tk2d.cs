@@ -14,7 +14,7 @@ public class tk2dButton : MonoBehaviour
     /// <summary>The pointer let go on the button: sends messageName while the button is enabled.</summary>
     void OnMouseUp()
     {
-        if (enabled && targetObject != null)
+        if (enabled)
             targetObject.SendMessage(messageName);
     }
 }

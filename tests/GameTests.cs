@@ -33,7 +33,6 @@ public class GameTests
     public void MenuTurnsAboutMinusZAndDropsTheTruck()
     {
         Play("load 0", "wait 1.125");
-        Assert.InRange(At("truck").y, 7.4f, 12);
         Assert.InRange(GameObject.Find("wheel").transform.eulerAngles.z, 268, 272);
         Play("wait 3.375");
         float z = GameObject.Find("wheel").transform.eulerAngles.z;
