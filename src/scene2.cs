@@ -114,7 +114,8 @@ public class scene2 : MonoBehaviour
                 // for the third.
                 iTween.RotateTo(GameObject.Find("btn3tool1"),iTween.Hash("z",18,"time",3.5,"easetype", iTween.EaseType.linear));
 
-                GameObject.Find("weldingspark").GetComponent<AudioSource>().Play();
+                if(!GameObject.Find("weldingspark").GetComponent<AudioSource>().isPlaying)
+                    GameObject.Find("weldingspark").GetComponent<AudioSource>().Play();
                 StartCoroutine(welddelay1());
                 
                 
@@ -140,7 +141,8 @@ public class scene2 : MonoBehaviour
             {
                 iTween.RotateTo(GameObject.Find("btn3tool1"),iTween.Hash("z",-5,"time",3.5,"easetype", iTween.EaseType.linear));
 
-                GameObject.Find("weldingspark").GetComponent<AudioSource>().Play();
+                if(!GameObject.Find("weldingspark").GetComponent<AudioSource>().isPlaying)
+                    GameObject.Find("weldingspark").GetComponent<AudioSource>().Play();
                 StartCoroutine(welddelay2());
                 GameObject.Find("weld2").GetComponent<tk2dSprite>().color = new Color(1,1,1,GameObject.Find("weld2").GetComponent<tk2dSprite>().color.a-0.007f);
                 if(GameObject.Find("weld2").GetComponent<tk2dSprite>().color.a<=0)
@@ -156,7 +158,8 @@ public class scene2 : MonoBehaviour
             {
                 iTween.RotateTo(GameObject.Find("btn3tool1"),iTween.Hash("z",-18,"time",3.5,"easetype", iTween.EaseType.linear));
 
-                GameObject.Find("weldingspark").GetComponent<AudioSource>().Play();
+                if(!GameObject.Find("weldingspark").GetComponent<AudioSource>().isPlaying)
+                    GameObject.Find("weldingspark").GetComponent<AudioSource>().Play();
                 StartCoroutine(welddelay3());
                 GameObject.Find("weld3").GetComponent<tk2dSprite>().color = new Color(1,1,1,GameObject.Find("weld3").GetComponent<tk2dSprite>().color.a-0.007f);
                 if(GameObject.Find("weld3").GetComponent<tk2dSprite>().color.a<=0)
@@ -175,7 +178,8 @@ public class scene2 : MonoBehaviour
             {
                 iTween.RotateTo(GameObject.Find("btn3tool1"),iTween.Hash("z",18,"time",3.5,"easetype", iTween.EaseType.linear));
 
-                GameObject.Find("weldingspark").GetComponent<AudioSource>().Play();
+                if(!GameObject.Find("weldingspark").GetComponent<AudioSource>().isPlaying)
+                    GameObject.Find("weldingspark").GetComponent<AudioSource>().Play();
                 StartCoroutine(welddelay4());
                 GameObject.Find("weld1").GetComponent<tk2dSprite>().color = new Color(1,1,1,GameObject.Find("weld1").GetComponent<tk2dSprite>().color.a-0.007f);
                 if(GameObject.Find("weld1").GetComponent<tk2dSprite>().color.a<=0)
@@ -190,7 +194,8 @@ public class scene2 : MonoBehaviour
             {
                 iTween.RotateTo(GameObject.Find("btn3tool1"),iTween.Hash("z",-5,"time",3.5,"easetype", iTween.EaseType.linear));
 
-                GameObject.Find("weldingspark").GetComponent<AudioSource>().Play();
+                if(!GameObject.Find("weldingspark").GetComponent<AudioSource>().isPlaying)
+                    GameObject.Find("weldingspark").GetComponent<AudioSource>().Play();
                 StartCoroutine(welddelay5());
                 GameObject.Find("weld2").GetComponent<tk2dSprite>().color = new Color(1,1,1,GameObject.Find("weld2").GetComponent<tk2dSprite>().color.a-0.007f);
                 if(GameObject.Find("weld2").GetComponent<tk2dSprite>().color.a<=0)
@@ -205,7 +210,8 @@ public class scene2 : MonoBehaviour
             {
                 iTween.RotateTo(GameObject.Find("btn3tool1"),iTween.Hash("z",-18,"time",3.5,"easetype", iTween.EaseType.linear));
 
-                GameObject.Find("weldingspark").GetComponent<AudioSource>().Play();
+                if(!GameObject.Find("weldingspark").GetComponent<AudioSource>().isPlaying)
+                    GameObject.Find("weldingspark").GetComponent<AudioSource>().Play();
                 StartCoroutine(welddelay6());
                 GameObject.Find("weld3").GetComponent<tk2dSprite>().color = new Color(1,1,1,GameObject.Find("weld3").GetComponent<tk2dSprite>().color.a-0.007f);
                 if(GameObject.Find("weld3").GetComponent<tk2dSprite>().color.a<=0)
