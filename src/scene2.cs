@@ -114,8 +114,6 @@ public class scene2 : MonoBehaviour
                 // for the third.
                 iTween.RotateTo(GameObject.Find("btn3tool1"),iTween.Hash("z",18,"time",3.5,"easetype", iTween.EaseType.linear));
 
-                if(!GameObject.Find("weldingspark").GetComponent<AudioSource>().isPlaying)
-                    GameObject.Find("weldingspark").GetComponent<AudioSource>().Play();
                 StartCoroutine(welddelay1());
                 
                 
@@ -141,8 +139,6 @@ public class scene2 : MonoBehaviour
             {
                 iTween.RotateTo(GameObject.Find("btn3tool1"),iTween.Hash("z",-5,"time",3.5,"easetype", iTween.EaseType.linear));
 
-                if(!GameObject.Find("weldingspark").GetComponent<AudioSource>().isPlaying)
-                    GameObject.Find("weldingspark").GetComponent<AudioSource>().Play();
                 StartCoroutine(welddelay2());
                 GameObject.Find("weld2").GetComponent<tk2dSprite>().color = new Color(1,1,1,GameObject.Find("weld2").GetComponent<tk2dSprite>().color.a-0.007f);
                 if(GameObject.Find("weld2").GetComponent<tk2dSprite>().color.a<=0)
@@ -158,8 +154,6 @@ public class scene2 : MonoBehaviour
             {
                 iTween.RotateTo(GameObject.Find("btn3tool1"),iTween.Hash("z",-18,"time",3.5,"easetype", iTween.EaseType.linear));
 
-                if(!GameObject.Find("weldingspark").GetComponent<AudioSource>().isPlaying)
-                    GameObject.Find("weldingspark").GetComponent<AudioSource>().Play();
                 StartCoroutine(welddelay3());
                 GameObject.Find("weld3").GetComponent<tk2dSprite>().color = new Color(1,1,1,GameObject.Find("weld3").GetComponent<tk2dSprite>().color.a-0.007f);
                 if(GameObject.Find("weld3").GetComponent<tk2dSprite>().color.a<=0)
@@ -178,8 +172,6 @@ public class scene2 : MonoBehaviour
             {
                 iTween.RotateTo(GameObject.Find("btn3tool1"),iTween.Hash("z",18,"time",3.5,"easetype", iTween.EaseType.linear));
 
-                if(!GameObject.Find("weldingspark").GetComponent<AudioSource>().isPlaying)
-                    GameObject.Find("weldingspark").GetComponent<AudioSource>().Play();
                 StartCoroutine(welddelay4());
                 GameObject.Find("weld1").GetComponent<tk2dSprite>().color = new Color(1,1,1,GameObject.Find("weld1").GetComponent<tk2dSprite>().color.a-0.007f);
                 if(GameObject.Find("weld1").GetComponent<tk2dSprite>().color.a<=0)
@@ -194,8 +186,6 @@ public class scene2 : MonoBehaviour
             {
                 iTween.RotateTo(GameObject.Find("btn3tool1"),iTween.Hash("z",-5,"time",3.5,"easetype", iTween.EaseType.linear));
 
-                if(!GameObject.Find("weldingspark").GetComponent<AudioSource>().isPlaying)
-                    GameObject.Find("weldingspark").GetComponent<AudioSource>().Play();
                 StartCoroutine(welddelay5());
                 GameObject.Find("weld2").GetComponent<tk2dSprite>().color = new Color(1,1,1,GameObject.Find("weld2").GetComponent<tk2dSprite>().color.a-0.007f);
                 if(GameObject.Find("weld2").GetComponent<tk2dSprite>().color.a<=0)
@@ -210,8 +200,6 @@ public class scene2 : MonoBehaviour
             {
                 iTween.RotateTo(GameObject.Find("btn3tool1"),iTween.Hash("z",-18,"time",3.5,"easetype", iTween.EaseType.linear));
 
-                if(!GameObject.Find("weldingspark").GetComponent<AudioSource>().isPlaying)
-                    GameObject.Find("weldingspark").GetComponent<AudioSource>().Play();
                 StartCoroutine(welddelay6());
                 GameObject.Find("weld3").GetComponent<tk2dSprite>().color = new Color(1,1,1,GameObject.Find("weld3").GetComponent<tk2dSprite>().color.a-0.007f);
                 if(GameObject.Find("weld3").GetComponent<tk2dSprite>().color.a<=0)
@@ -404,20 +392,24 @@ public class scene2 : MonoBehaviour
     }
 
     /// <summary>
-    /// Starts welding the first crack; enabletool31 and enabletool32 start the second and third.
+    /// Starts welding the first crack; enabletool31 and enabletool32 start the second and third. The
+    /// welding sound starts here, once per crack, and Update stops it when the crack is gone.
     /// </summary>
     void enabletool3()
     {
         GameManager.Instance.weld1 = true;
+        GameObject.Find("weldingspark").GetComponent<AudioSource>().Play();
     }
     void enabletool31()
     {
         GameManager.Instance.weld2 = true;
+        GameObject.Find("weldingspark").GetComponent<AudioSource>().Play();
     }
     
     void enabletool32()
     {
         GameManager.Instance.weld3 = true;
+        GameObject.Find("weldingspark").GetComponent<AudioSource>().Play();
     }
 
     /// <summary>
